@@ -106,6 +106,7 @@ namespace _MELNERIA_DOWNLOADER
             this.Location = new System.Drawing.Point(0, 0);
             this.cuteBackground.SendToBack();
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_FormClosing);
+            ((System.ComponentModel.ISupportInitialize)(this.cuteBackground)).EndInit();
             this.ResumeLayout(false);
         }
 

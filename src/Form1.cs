@@ -1,5 +1,6 @@
 using _MELNERIA_DOWNLOADER.Properties;
 using System;
+using System.Configuration;
 using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -59,8 +60,8 @@ namespace _MELNERIA_DOWNLOADER
             string currentDirectory = Directory.GetCurrentDirectory();
 
             cuteBackground.Image = Resources.BackGroundImage;
-            string url = "https://downloads.example/images/downloaderBackground.png";
-            string urlMessage = "https://downloads.example/Messages/messages.txt";
+            string url = ConfigurationManager.AppSettings["DownloadsUrl"] + "/images/downloaderBackground.png";
+            string urlMessage = ConfigurationManager.AppSettings["DownloadsUrl"] + "/Messages/messages.txt";
             // Both downloads run on the thread pool, so controls are touched only through Invoke.
             // The bundled image stays visible until the remote one arrives, or for good if the
             // download fails.

@@ -720,6 +720,13 @@ namespace _MELNERIA_DOWNLOADER
 			this.Controls.Add(this.picRefresh);
 			this.Controls.Add(this.panelSearch);
 
+			((System.ComponentModel.ISupportInitialize)(this.picAccountSetting)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.dataGridView)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.picDisplay)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.picSearch)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.picNext)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.picBack)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.picRefresh)).EndInit();
 			this.ResumeLayout(false);
 			this.PerformLayout();
 		}
