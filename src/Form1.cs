@@ -62,6 +62,8 @@ namespace _MELNERIA_DOWNLOADER
             cuteBackground.Image = Resources.BackGroundImage;
             string url = ConfigurationManager.AppSettings["DownloadsUrl"] + "/images/downloaderBackground.png";
             string urlMessage = ConfigurationManager.AppSettings["DownloadsUrl"] + "/Messages/messages.txt";
+            // The handle exists before the downloads start, so Invoke always runs on the UI thread.
+            CreateHandle();
             // Both downloads run on the thread pool, so controls are touched only through Invoke.
             // The bundled image stays visible until the remote one arrives, or for good if the
             // download fails.
