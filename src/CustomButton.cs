@@ -53,7 +53,7 @@ namespace _MELNERIA_DOWNLOADER
             // 创建圆角矩形
             int radius = (this.Height / 2)*2;
             Rectangle rect = new Rectangle(0, 0, this.Width, this.Height);
-            GraphicsPath path = new GraphicsPath();
+            using GraphicsPath path = new GraphicsPath();
             path.StartFigure();
             // Radius equals the height (rounded down to even), so each arc is a full-height half
             // circle: the left one spans 90 to 270 degrees, the right one 270 to 90, and

@@ -231,9 +231,11 @@ namespace _MELNERIA_DOWNLOADER
                 byte[] imageBytes = await httpClient.GetByteArrayAsync(url);
 
                 // Chuyển đổi byte thành hình ảnh
+                // The copy needs no stream, so the picture box can draw it after ms is closed
                 using (MemoryStream ms = new MemoryStream(imageBytes))
+                using (Image image = Image.FromStream(ms))
                 {
-                    return Image.FromStream(ms);
+                    return new Bitmap(image);
                 }
             }
         }
@@ -277,8 +279,11 @@ namespace _MELNERIA_DOWNLOADER
 
         private void RtbMessage_MouseLeave(object sender, EventArgs e)
         {
-            // Tiếp tục cuộn tự động
-            scrollTimer.Start();
+            // Tiếp tục cuộn tự động, chỉ khi nội dung vượt quá khung
+            if (maxScroll > 0)
+            {
+                scrollTimer.Start();
+            }
         }
 
         private void ScrollTimer_Tick(object sender, EventArgs e)

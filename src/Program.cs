@@ -63,6 +63,8 @@ namespace _MELNERIA_DOWNLOADER
         /// </summary>
         public static async Task DownloadFile(string uploadTimeStr, string fileName, PagedBindingList<FileInfo> pagedBindingList, int rowIndex, DataGridView dataGridView)
         {
+            // Tệp của dòng được lấy ngay, trước khi đổi trang hay làm mới gán dòng đó cho tệp khác
+            FileInfo file = pagedBindingList[rowIndex];
             string zipPath = Path.GetTempFileName();
             try
             {
@@ -80,7 +82,7 @@ namespace _MELNERIA_DOWNLOADER
                         received += read;
                         if (total > 0)
                         {
-                            SetPercentage(pagedBindingList, rowIndex, dataGridView, (int)(received * 99 / total));
+                            SetPercentage(file, dataGridView, (int)(received * 99 / total));
                         }
                     }
                 }
@@ -92,14 +94,14 @@ namespace _MELNERIA_DOWNLOADER
             {
                 File.Delete(zipPath);
             }
-            SetPercentage(pagedBindingList, rowIndex, dataGridView, 100);
+            SetPercentage(file, dataGridView, 100);
         }
 
-        // Percentage không báo thay đổi, nên ô tải xuống được vẽ lại tại đây
-        private static void SetPercentage(PagedBindingList<FileInfo> pagedBindingList, int rowIndex, DataGridView dataGridView, int percentage)
+        // Percentage không báo thay đổi, nên cột tải xuống được vẽ lại tại đây, ở trang nào cũng vậy
+        private static void SetPercentage(FileInfo file, DataGridView dataGridView, int percentage)
         {
-            pagedBindingList[rowIndex].Percentage = percentage;
-            dataGridView.InvalidateCell(dataGridView.Columns["Download"].Index, rowIndex);
+            file.Percentage = percentage;
+            dataGridView.InvalidateColumn(dataGridView.Columns["Download"].Index);
         }
 
         private static async Task<string> SendAsync(HttpMethod method, string path, HttpContent content = null)

@@ -154,13 +154,14 @@ namespace _MELNERIA_DOWNLOADER
 						try
 						{
 							await Program.DownloadFile(selectedFile.UploadTimeStr, selectedFile.FileName, pagedBindingList, e.RowIndex, dataGridView);
-							pagedBindingList[e.RowIndex].Downloaded = true;
+							selectedFile.Downloaded = true;
 							DisplayImage(imagePath);
 						}
 						catch (Exception ex)
 						{
-							// Going back to -1 lets the user retry after a failure.
-							pagedBindingList[e.RowIndex].Percentage = -1;
+							// Going back to -1 lets the user retry after a failure. The file is the one clicked,
+							// even if the page or the list changed during the download.
+							selectedFile.Percentage = -1;
 							UpdateDataGridViewIcons();
 							MessageBox.Show("Error downloading: " + ex.Message);
 						}
@@ -286,8 +287,8 @@ namespace _MELNERIA_DOWNLOADER
 			int centerX = width / 2;
 			int centerY = height / 2;
 
-			SolidBrush unProgressBrush = new SolidBrush(Color.FromArgb(255, 202, 236, 252));
-			SolidBrush progressBrush = new SolidBrush(Color.FromArgb(255, 0, 180, 210));
+			using SolidBrush unProgressBrush = new SolidBrush(Color.FromArgb(255, 202, 236, 252));
+			using SolidBrush progressBrush = new SolidBrush(Color.FromArgb(255, 0, 180, 210));
 
 			g.FillEllipse(Brushes.White, centerX - radius, 0, height - 1, height - 1);
 			// At 25 percent the sweep is 90 degrees, drawn clockwise from 12 o'clock, which is
@@ -302,7 +303,7 @@ namespace _MELNERIA_DOWNLOADER
 
 
 			string percentageText = (percentage >= 0 && percentage < 100) ? percentage.ToString() + "%" : "";
-			Font font = new Font("Arial", 14);
+			using Font font = new Font("Arial", 14);
 			SizeF textSize = g.MeasureString(percentageText, font);
 			g.DrawString(percentageText, font, progressBrush, centerX - textSize.Width / 2, centerY - textSize.Height / 2);
 		}
@@ -337,7 +338,8 @@ namespace _MELNERIA_DOWNLOADER
 
 		private void picSearch_Click(object sender, EventArgs e)
 		{
-			if (searchTextBox.Text != "")
+			// The prompt text is no filter, so a click on the icon before typing shows every row
+			if (searchTextBox.Text != "" && searchTextBox.Text != "Nhập tên hoặc số điện thoại để tìm")
 			{
 				var searchText = searchTextBox.Text.ToLower();
 				pagedBindingList.Search(f =>
@@ -369,7 +371,7 @@ namespace _MELNERIA_DOWNLOADER
 
 		private void MenuItemProfile_Click(object sender, EventArgs e)
 		{
-			var form = new AccountInfoForm(Program.accountInfo);
+			using var form = new AccountInfoForm(Program.accountInfo);
 			form.StartPosition = FormStartPosition.Manual;
 			form.Location = new Point(this.Location.X + 840, this.Location.Y + 80);
 			form.ShowDialog();
@@ -394,10 +396,12 @@ namespace _MELNERIA_DOWNLOADER
 		{
 			try
 			{
+				// The old preview is released, and the new one is a copy that needs no open file
+				picDisplay.Image?.Dispose();
 				using (FileStream fs = new FileStream(imagePath, FileMode.Open))
+				using (Image image = Image.FromStream(fs))
 				{
-					Image image = Image.FromStream(fs);
-					picDisplay.Image = image;
+					picDisplay.Image = new Bitmap(image);
 				}
 			}
 			catch (Exception)
@@ -421,7 +425,7 @@ namespace _MELNERIA_DOWNLOADER
 		private void PictureBox_Paint(object sender, PaintEventArgs e)
 		{
 			Graphics graphics = e.Graphics;
-			System.Drawing.Pen pen = new System.Drawing.Pen(Color.FromArgb(255, 255, 255, 255), 48);
+			using System.Drawing.Pen pen = new System.Drawing.Pen(Color.FromArgb(255, 255, 255, 255), 48);
 			graphics.DrawEllipse(pen, 0, 0, picDisplay.Width, picDisplay.Height);
 
 			pen.Color = Color.FromArgb(255, 0, 180, 210);
