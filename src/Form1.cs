@@ -23,7 +23,7 @@ namespace _MELNERIA_DOWNLOADER
         private int maxScroll; // Vị trí cuộn tối đa
         private int stopTime = ST_TIME;
         private const int ST_TIME = 50;
-        private FileService fileSerVice;
+        private FileService fileService;
         private AccountData accountInfo;
         private int maxScrollx;
 
