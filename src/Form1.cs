@@ -57,8 +57,6 @@ namespace _MELNERIA_DOWNLOADER
             }
 
             // Thiết lập backgroudline
-            string currentDirectory = Directory.GetCurrentDirectory();
-
             cuteBackground.Image = Resources.BackGroundImage;
             string url = ConfigurationManager.AppSettings["DownloadsUrl"] + "/images/downloaderBackground.png";
             string urlMessage = ConfigurationManager.AppSettings["DownloadsUrl"] + "/Messages/messages.txt";
