@@ -30,7 +30,7 @@ namespace _MELNERIA_DOWNLOADER
             }
         }
     }
-    public int Percentage { get; set; } // Thêm thuộc tính Percentage
+    public int Percentage { get; set; }
 
     public event PropertyChangedEventHandler PropertyChanged;
 
