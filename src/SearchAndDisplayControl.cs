@@ -134,7 +134,7 @@ namespace _MELNERIA_DOWNLOADER
 		private async void DataGridView_CellClick(object sender, DataGridViewCellEventArgs e)
 		{
 			if (e.RowIndex >= 0 && e.ColumnIndex >= 0 &&
-				e.RowIndex >= 0 && e.RowIndex < dataGridView.Rows.Count)
+				e.RowIndex < dataGridView.Rows.Count)
 			{
 				// The grid is bound to pagedBindingList, so the row index is used directly as the
 				// list index.
