@@ -1,8 +1,8 @@
 namespace _MELNERIA_DOWNLOADER
 {
     /// <summary>
-    /// Plain property bag with public setters so a JSON library can fill it; every member stays a
-    /// settable auto-property. The times are long, likely Unix-millisecond values like the scan
+    /// Plain property bag with public setters so a JSON library can fill it.
+    /// The times are long, likely Unix-millisecond values like the scan
     /// times elsewhere, though nothing here converts them.
     /// </summary>
     public class AccountData
